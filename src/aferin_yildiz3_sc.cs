@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class aferin_yildiz3_sc : MonoBehaviour
+{
+    void Start()
+    
+    {
+        // Stored at Start, so the field stays null until this object first runs active.
+        Ana.aferin_yildiz3_sprite = gameObject;
+    }
+    void Update()
+    {
+    }
+
+}

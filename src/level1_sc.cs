@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Copies its position into Ana.lev1pos before and outside gameplay.
+/// </summary>
+public class level1_sc : MonoBehaviour
+{
+    void Start () {
+        Ana.lev1pos = new Vector2 (transform.position.x, transform.position.y);
+    }
+
+    void Update () {
+        if (Ana.game_b) return;
+
+        Ana.lev1pos = new Vector2 (transform.position.x, transform.position.y);
+    }
+
+    private void OnClick() {
+    }
+}
