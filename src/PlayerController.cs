@@ -111,6 +111,7 @@ public class PlayerController : MonoBehaviour
         w = Screen.width;
 
         rdr = GameObject.Find("aaaardr");
+        rende = GetComponentInChildren<Renderer>();
         
         speed = 0.0f;
 
@@ -152,8 +153,6 @@ public class PlayerController : MonoBehaviour
         if(zehir_t>0.0f){
             zehir_t-=Time.deltaTime;
         }
-        // rende is never assigned in this class, so this line needs it set before snake_die
-        // becomes true.
         if(Ana.snake_die) {
             rende.enabled = false;
         }

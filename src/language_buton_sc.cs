@@ -12,6 +12,9 @@ public class language_buton_sc : MonoBehaviour {
 	}
 	
 	private void OnClick() {
+		Ana.set_dil = (Ana.set_dil + 1) % 3;
+		Degis();
+		Ana.SaveSet();
 	}
 
 	/// <summary>

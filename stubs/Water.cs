@@ -1,0 +1,27 @@
+// Stand-in for the water renderer (PlanarReflection and WaterBase): each counts the water tiles it
+// was told about and keeps the last camera. No reflection is drawn.
+using UnityEngine;
+
+public class PlanarReflection : MonoBehaviour
+{
+    public int tiles;
+    public Camera lastCamera;
+
+    public void WaterTileBeingRendered(Transform tr, Camera currentCam)
+    {
+        tiles++;
+        lastCamera = currentCam;
+    }
+}
+
+public class WaterBase : MonoBehaviour
+{
+    public int tiles;
+    public Camera lastCamera;
+
+    public void WaterTileBeingRendered(Transform tr, Camera currentCam)
+    {
+        tiles++;
+        lastCamera = currentCam;
+    }
+}
