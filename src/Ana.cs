@@ -152,10 +152,17 @@ public class Ana : MonoBehaviour {
         unads_c = gecis_timer_c = total_timer_c = total_timer2_c = 0.0f;
         game_b = acildi_b = acildi2_b = gecis_bloke_b = false;
 
+        // Yuklenen gecis reklami gosterilmeyi bekler (gecis_m 1).
+        AndroidAdMobController.instance.interstitialLoaded = GecisYuklendi;
+
         LevsYukle();
         SetYukle();
         lev_i = last_lev_no;
         selected_lev_no = last_lev_no;
+    }
+
+    static void GecisYuklendi() {
+        gecis_m = 1;
     }
 
     static T Bul<T>(string ad) where T : Component {

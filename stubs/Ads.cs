@@ -22,7 +22,14 @@ public class AndroidAdMobController
 
     public int loads, shows;
 
-    public void LoadInterstitialAd() { loads++; }
+    /// <summary>Told when a requested interstitial has loaded; here every request loads at once.</summary>
+    public System.Action interstitialLoaded;
+
+    public void LoadInterstitialAd()
+    {
+        loads++;
+        if (interstitialLoaded != null) interstitialLoaded();
+    }
 
     public void ShowInterstitialAd() { shows++; }
 }

@@ -2,7 +2,7 @@
 // was told about and keeps the last camera. No reflection is drawn.
 using UnityEngine;
 
-public class PlanarReflection : MonoBehaviour
+public abstract class WaterTileListener : MonoBehaviour
 {
     public int tiles;
     public Camera lastCamera;
@@ -14,14 +14,6 @@ public class PlanarReflection : MonoBehaviour
     }
 }
 
-public class WaterBase : MonoBehaviour
-{
-    public int tiles;
-    public Camera lastCamera;
+public class PlanarReflection : WaterTileListener { }
 
-    public void WaterTileBeingRendered(Transform tr, Camera currentCam)
-    {
-        tiles++;
-        lastCamera = currentCam;
-    }
-}
+public class WaterBase : WaterTileListener { }

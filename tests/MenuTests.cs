@@ -127,6 +127,8 @@ public class MenuTests : Oyun
         Yaz("send agac1 Imp");
         Assert.True(Go("agac1").GetComponent<Collider>().enabled);
 
-        Assert.Equal(Go("v001").transform.position.x, Ana.lev1pos.x);
+        Ana.levs[4].lock_b = false;
+        Yaz("click v005", "frames 1");
+        Assert.Equal(-680f, Ana.lev1pos.x);
     }
 }

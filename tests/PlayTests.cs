@@ -276,9 +276,12 @@ public class PlayTests : Oyun
     [Fact]
     public void AdsAndAnalyticsAreAskedOnTheirCycle()
     {
-        Assert.Equal(1, AndroidAdMobController.instance.loads);
+        AndroidAdMobController ads = AndroidAdMobController.instance;
+        Assert.Equal(1, ads.loads);
+        Assert.Equal(0, ads.shows);
         Baslat();
-        Assert.Equal(2, AndroidAdMobController.instance.loads);
+        Assert.Equal(1, ads.shows);
+        Assert.Equal(2, ads.loads);
         Assert.Contains("Category_play/Action_loading/0", AndroidGoogleAnalytics.instance.events);
         AdMobBanner banner = Go("my_admob_go").GetComponent<AdMobBanner>();
         Assert.Equal(1, banner.shown);
@@ -290,6 +293,12 @@ public class PlayTests : Oyun
         Assert.Equal("Hide", banner.state);
         Yaz("click bt_pause_menu");
         Assert.Equal(1, Advertisement.shows);
-        Assert.Contains("ist/gecis_c/0", AndroidGoogleAnalytics.instance.events);
+        Assert.Contains("ist/gecis_c/1", AndroidGoogleAnalytics.instance.events);
+
+        Yaz("click v001", "click bt_play", "frames 3");
+        Assert.Equal(2, ads.shows);
+        Ana.OyunBitti();
+        Yaz("frames 2");
+        Assert.Equal(3, ads.shows);
     }
 }
