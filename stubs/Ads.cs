@@ -7,10 +7,9 @@ namespace UnityEngine.Advertisements
 {
     public static class Advertisement
     {
-        public static bool ready = true;
         public static int shows;
 
-        public static bool isReady() { return ready; }
+        public static bool isReady() { return true; }
 
         public static void Show() { shows++; }
     }

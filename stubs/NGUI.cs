@@ -1,5 +1,5 @@
-// Stand-in for the NGUI kit: widgets that hold their text, value or state, tweeners that only
-// record being restarted, the UI camera and the scroll view's clipping panel. Nothing is drawn.
+// Stand-in for the NGUI kit: widgets that hold their text, value or state, tweeners that do
+// nothing when restarted, the UI camera and the scroll view's clipping panel. Nothing is drawn.
 using UnityEngine;
 
 public static class NGUITools
@@ -28,9 +28,7 @@ public class UISlider : UIWidget
 
 public class UITweener : MonoBehaviour
 {
-    public int resets;
-
-    public void ResetToBeginning() { resets++; }
+    public void ResetToBeginning() { }
 }
 
 /// <summary>The camera that handles the UI's taps; it is the current one once it has woken.</summary>

@@ -85,9 +85,8 @@ namespace UnityEngine
     {
         public float volume = 1f;
         public bool isPlaying { get; private set; }
-        public int plays;
 
-        public void Play() { isPlaying = true; plays++; }
+        public void Play() { isPlaying = true; }
         public void PlayDelayed(float delay) { Play(); }
         public void Pause() { isPlaying = false; }
         public void Stop() { isPlaying = false; }
@@ -111,7 +110,7 @@ namespace UnityEngine
         public float time;
 
         public float normalizedSpeed { get { return speed / length; } set { speed = value * length; } }
-        public float normalizedTime { get { return time / length; } set { time = value * length; } }
+        public float normalizedTime { get { return time / length; } }
     }
 
     /// <summary>

@@ -212,12 +212,13 @@ namespace UnityEngine
         {
             Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
+            List<MonoBehaviour> scripts = Scripts();
 
-            foreach (MonoBehaviour b in Scripts())
+            foreach (MonoBehaviour b in scripts)
                 if (!b.awoken && b.gameObject.activeInHierarchy) { b.awoken = true; Call(b, "Awake"); }
-            foreach (MonoBehaviour b in Scripts())
+            foreach (MonoBehaviour b in scripts)
                 if (!b.started && b.enabled && b.gameObject.activeInHierarchy) { b.started = true; Call(b, "Start"); }
-            foreach (MonoBehaviour b in Scripts())
+            foreach (MonoBehaviour b in scripts)
                 if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update");
 
             foreach (GameObject go in objects.ToArray())
@@ -231,7 +232,7 @@ namespace UnityEngine
                 }
             }
 
-            foreach (MonoBehaviour b in Scripts())
+            foreach (MonoBehaviour b in scripts)
                 if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, "LateUpdate");
 
             foreach (GameObject cgo in objects.ToArray())

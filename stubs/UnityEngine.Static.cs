@@ -76,8 +76,6 @@ namespace UnityEngine
             }
         }
 
-        public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
-
         public static int GetInt(string key, int defaultValue = 0)
         {
             string s;

@@ -1,17 +1,12 @@
 // Stand-in for the water renderer (PlanarReflection and WaterBase): each counts the water tiles it
-// was told about and keeps the last camera. No reflection is drawn.
+// was told about. No reflection is drawn.
 using UnityEngine;
 
 public abstract class WaterTileListener : MonoBehaviour
 {
     public int tiles;
-    public Camera lastCamera;
 
-    public void WaterTileBeingRendered(Transform tr, Camera currentCam)
-    {
-        tiles++;
-        lastCamera = currentCam;
-    }
+    public void WaterTileBeingRendered(Transform tr, Camera currentCam) { tiles++; }
 }
 
 public class PlanarReflection : WaterTileListener { }
