@@ -391,9 +391,9 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     private void Pozisyon() {
         float hiz2 = this.speed;
-        if(col_stay_b) hiz2 = 2.3f;
+        if(col_stay_b) hiz2 = Mathf.Min(hiz2, 2.3f);
         if(col_stay_tb) {
-            hiz2 = 2.3f;
+            hiz2 = Mathf.Min(hiz2, 2.3f);
             col_stay_tb = false;
         }
 
@@ -660,8 +660,8 @@ public class PlayerController : MonoBehaviour
     
     /// <summary>
     /// The tilt sensor turns only when its x reading has not weakened by more than 0.03 since the
-    /// last event. f is floored, so small tilts give 0. set_sensor rescales: 0.5 gives ×1, 1 gives
-    /// ×2.
+    /// last event. f is cut toward zero, so small tilts give 0. set_sensor rescales: 0.5 gives ×1,
+    /// 1 gives ×2.
     /// </summary>
     private void Multi() {
         
@@ -683,7 +683,7 @@ public class PlayerController : MonoBehaviour
                 }else{
                     f*=(Ana.set_sensor/0.5f);
                 }
-                f = Mathf.FloorToInt(f);
+                f = (int)f;
 
                 if(Mathf.Abs(f) > 0) {
                 	if (Ana.m_aaaa == 0) {
@@ -702,14 +702,14 @@ public class PlayerController : MonoBehaviour
             accelY_z = accy; 
             
             // Y Eksenli dön
-            if (accx_f > -0.03f) {
+            if (accy_f > -0.03f) {
                 float f = accy * BASOYNATACI;
                 if (Ana.set_sensor < 0.5f) {
                     f*=(0.5f+Ana.set_sensor);
                 }else{
                     f*=(Ana.set_sensor/0.5f);
                 }
-                f = Mathf.FloorToInt(f);
+                f = (int)f;
                 
                 f*=0.4f;
                 YukAs(f);

@@ -111,7 +111,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Abs(float f) { return Math.Abs(f); }
-        public static int FloorToInt(float f) { return (int)Math.Floor(f); }
+        public static float Min(float a, float b) { return Math.Min(a, b); }
     }
 
     public static class Random

@@ -72,6 +72,9 @@ public class PlayTests : Oyun
         z = p.position.z;
         Yaz("touch kaya1", "key up", "frames 10", "unkey up", "untouch kaya1");
         Assert.InRange(Vector3.Distance(p.position, new Vector3(p.position.x, 0, z)), 0.5f, 1.0f);
+        Vector3 durdu = p.position;
+        Yaz("touch kaya1", "frames 10", "untouch kaya1");
+        Assert.Equal(durdu, p.position);
 
         p.position = new Vector3(200, 0, -300);
         Yaz("frames 1");
@@ -92,6 +95,9 @@ public class PlayTests : Oyun
         Assert.InRange(y, 5f, 90f);
         Yaz("tilt -0.5 0", "frames 3", "tilt 0 0");
         Assert.True(p.rotation.eulerAngles.y < y);
+        y = p.rotation.eulerAngles.y;
+        Yaz("tilt -0.01 0", "frames 10", "tilt 0 0");
+        Assert.Equal(y, p.rotation.eulerAngles.y);
         Yaz("press ctrl_paw");
         Assert.Equal(4, Ana.m_aaaa);
         Yaz("release ctrl_paw", "press ctrl_fps");
