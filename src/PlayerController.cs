@@ -119,7 +119,7 @@ public class PlayerController : MonoBehaviour
         Ana.atli_m = 0;
         Ana.m_aaaa=0;
 
-        deathExp_ps = GameObject.Find ("deathExplosion").GetComponent("ParticleSystem") as ParticleSystem;
+        deathExp_ps = GameObject.Find ("deathExplosion").GetComponent<ParticleSystem>();
     }
 
     void  Update (){
