@@ -1,6 +1,5 @@
 using UnityEngine;
 using Random = UnityEngine.Random;
-using Vector3 = UnityEngine.Vector3;
 
 /// <summary>
 /// Reads shared game state from the static Ana class and moves this rigidbody directly. Does
@@ -214,9 +213,8 @@ public class PlayerController : MonoBehaviour
     void LateUpdate() {
 
         if(!Ana.game_b) {
-            Vector3 v3z = new Vector3(0,0,0);
-            rigidbody.velocity = v3z;
-            rigidbody.angularVelocity = v3z;
+            rigidbody.velocity = Vector3.zero;
+            rigidbody.angularVelocity = Vector3.zero;
 
             totalc = 0;
             total = 0;
@@ -308,7 +306,7 @@ public class PlayerController : MonoBehaviour
             transform.Rotate(-iSpin1, 0.0f, 0.0f);
         }
         if (fl1 < -iLim1) {
-            transform.Rotate(-(-iSpin1 / 1.0f), 0, 0);
+            transform.Rotate(iSpin1, 0, 0);
         }
         // Başı dik tutma
 
@@ -316,7 +314,7 @@ public class PlayerController : MonoBehaviour
             transform.Rotate(-iLim2, 0.0f, 0.0f);
         }
         if (fl1 < -iLim2) {
-            transform.Rotate(-(-iLim2 / 1.0f), 0, 0);
+            transform.Rotate(iLim2, 0, 0);
         }
 
         // hareket damping
@@ -327,9 +325,9 @@ public class PlayerController : MonoBehaviour
         rigidbody.velocity = new Vector3(rigidbody.velocity.x*0.9f,rigidbody.velocity.y*0.99f,rigidbody.velocity.z*0.9f);
 
         if(rigidbody.velocity.y > 0) {
-            rigidbody.velocity = new Vector3(rigidbody.velocity.x*1f,rigidbody.velocity.y*0.3f,rigidbody.velocity.z*1f);
+            rigidbody.velocity = new Vector3(rigidbody.velocity.x,rigidbody.velocity.y*0.3f,rigidbody.velocity.z);
         }else{
-            rigidbody.velocity = new Vector3(rigidbody.velocity.x*1f,rigidbody.velocity.y*2.3f,rigidbody.velocity.z*1f);
+            rigidbody.velocity = new Vector3(rigidbody.velocity.x,rigidbody.velocity.y*2.3f,rigidbody.velocity.z);
         }
     }
 
@@ -423,8 +421,7 @@ public class PlayerController : MonoBehaviour
             f0 *= 0.9f;
         }
 
-        Vector3 yV3 = transform.position + transform.TransformDirection(Vector3.forward * f0);
-        transform.position = yV3;
+        transform.position = transform.position + transform.TransformDirection(Vector3.forward * f0);
     }
 
     private void BtRightx(){ right_b=true; }
@@ -484,7 +481,6 @@ public class PlayerController : MonoBehaviour
 
     private void BtWalk() {
         {
-            float fl = transform.position.y - Ana.TerH(transform.position.x, transform.position.z);
             // speedrun is multiplied by a negative factor, so walking moves backward.
             speed = Ana.speedrun * -0.6f;
             
@@ -752,14 +748,6 @@ public class PlayerController : MonoBehaviour
         if(!Ana.game_b){
             return;
         }
-
-        // Padding with "aaa123" keeps Substring and the index reads in range for short names. The
-        // results are not used.
-        string my = col.name+"aaa123";
-        string my2 = my.Substring(0,4);
-        string my3 = my2.Substring(0, 2);
-        char my4 = my[4];
-        char my5 = my[2];
     }
     
     void OnCollisionEnter(Collision col) {
