@@ -595,7 +595,7 @@ public class MenuMono : MonoBehaviour {
                     // The timer uses unscaled time because timeScale is 0 on this screen. Each
                     // star is revealed when levelok_c passes a fixed mark: 3.5, 4.0 and 4.5 s,
                     // with the buttons at 5.0 s.
-                    Ana.levelok_c += Time.unscaledDeltaTime*1.0f;
+                    Ana.levelok_c += Time.unscaledDeltaTime;
                     switch(Ana.levelok_m) {
                     case 0:
                         NGUITools.SetActive(Ana.aferin_mainbt, false);

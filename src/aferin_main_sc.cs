@@ -18,11 +18,10 @@ public class aferin_main_sc : MonoBehaviour
     {
         Ana.m = 0;
 
-        int zero = 0;
-        Ana.m4a = zero;
-        Ana.m7a = zero;
-        Ana.m5b = zero;
-        Ana.m5a = zero;
+        Ana.m4a = 0;
+        Ana.m7a = 0;
+        Ana.m5b = 0;
+        Ana.m5a = 0;
         Ana.re_b = true;
         Time.timeScale = 1;
         Ana.play_cam.enabled = false;
