@@ -1169,11 +1169,11 @@ public class MenuMono : MonoBehaviour {
 
     /// <summary>
     /// The stars on the level info panel are found by object name each call, so "go_play_stars"
-    /// must exist and be active, or yil is null.
+    /// must exist and be active, or yildiz_go is null.
     /// </summary>
     void RePlayStars(int m) {
-        GameObject yil=GameObject.Find("go_play_stars");
-        Component[] go_s=yil.GetComponentsInChildren<UISprite>();
+        GameObject yildiz_go=GameObject.Find("go_play_stars");
+        Component[] go_s=yildiz_go.GetComponentsInChildren<UISprite>();
         switch(m) {
         case 0:
             foreach(Component o_go in go_s) {
@@ -1248,8 +1248,8 @@ public class MenuMono : MonoBehaviour {
     /// which means the pause panel must already be active.
     /// </summary>
     void RePauseStars(int m) {
-        GameObject yil=GameObject.Find("go_pause_stars");
-        Component[] go_s=yil.GetComponentsInChildren<UISprite>();
+        GameObject yildiz_go=GameObject.Find("go_pause_stars");
+        Component[] go_s=yildiz_go.GetComponentsInChildren<UISprite>();
         switch(m) {
         case 0:
             foreach(Component o_go in go_s) {

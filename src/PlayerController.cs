@@ -283,37 +283,37 @@ public class PlayerController : MonoBehaviour
             transform.position = new Vector3(transform.position.x,transform.position.y,-Ana.XZLIM);
         }
 
-        float fl1 = Ana.Aci180(transform.rotation.eulerAngles.x);
-        float fl2 = Ana.Aci180(transform.rotation.eulerAngles.z);
+        float x_aci = Ana.Aci180(transform.rotation.eulerAngles.x);
+        float z_aci = Ana.Aci180(transform.rotation.eulerAngles.z);
 
         // Kept in case Aci180 returns values above 180. This maps them into (-180, 180].
-        if (fl1 > 180.0f) fl1-=360.0f;
-        if (fl2 > 180.0f) fl2-=360.0f;
+        if (x_aci > 180.0f) x_aci-=360.0f;
+        if (z_aci > 180.0f) z_aci-=360.0f;
 
         float iLim1 = 45.0f;
         float iSpin1 = 1.0f;
         float iLim2 = 89.0f;
 
         // Roll is cancelled fully in one step.
-        if (fl2 != 0.0f) {
-            transform.Rotate(0, 0, -fl2);
+        if (z_aci != 0.0f) {
+            transform.Rotate(0, 0, -z_aci);
         }
 
         // Yukarı aşağı baktırma yasağı
-        if (fl1 > iLim1) {
+        if (x_aci > iLim1) {
             // Beyond 45° pitch, pitch is eased back by 1° per frame. Beyond 89° a single 89°
             // correction applies.
             transform.Rotate(-iSpin1, 0.0f, 0.0f);
         }
-        if (fl1 < -iLim1) {
+        if (x_aci < -iLim1) {
             transform.Rotate(iSpin1, 0, 0);
         }
         // Başı dik tutma
 
-        if (fl1 > iLim2) {
+        if (x_aci > iLim2) {
             transform.Rotate(-iLim2, 0.0f, 0.0f);
         }
-        if (fl1 < -iLim2) {
+        if (x_aci < -iLim2) {
             transform.Rotate(iLim2, 0, 0);
         }
 
@@ -344,13 +344,13 @@ public class PlayerController : MonoBehaviour
             float f00 = Time.deltaTime/0.01666f;
             aci*=f00;
             aci*=DONUSHIZI;
-            GameObject czhr3 = GameObject.Find("archerm");
-            float f0 = czhr3.transform.localRotation.eulerAngles.y;
+            GameObject archerm_go = GameObject.Find("archerm");
+            float f0 = archerm_go.transform.localRotation.eulerAngles.y;
             f0 = Ana.Aci180(f0);
             f0+=aci;
             if(f0 < -12) f0=-12;
             if(f0 > 12) f0=12;
-            czhr3.transform.localRotation = Quaternion.Euler(czhr3.transform.localRotation.eulerAngles.x,f0,0);
+            archerm_go.transform.localRotation = Quaternion.Euler(archerm_go.transform.localRotation.eulerAngles.x,f0,0);
         }else{
 
             float f0 = Time.deltaTime/0.01666f;
@@ -372,13 +372,13 @@ public class PlayerController : MonoBehaviour
             float f00 = Time.deltaTime/0.01666f;
             aci*=f00;
             aci*=DONUSHIZI;
-            GameObject czhr3 = GameObject.Find("archerm");
-            float f0 = czhr3.transform.localRotation.eulerAngles.x;
+            GameObject archerm_go = GameObject.Find("archerm");
+            float f0 = archerm_go.transform.localRotation.eulerAngles.x;
             f0 = Ana.Aci180(f0);
             f0+=aci;
             if(f0 < -16) f0=-16;
             if(f0 > 8) f0=8;
-            czhr3.transform.localRotation = Quaternion.Euler(f0,czhr3.transform.localRotation.eulerAngles.y,0);
+            archerm_go.transform.localRotation = Quaternion.Euler(f0,archerm_go.transform.localRotation.eulerAngles.y,0);
         }
     }
     
@@ -755,16 +755,16 @@ public class PlayerController : MonoBehaviour
 
         // Collisions are told apart by the first two letters of the collider name. Padding with
         // "aa" guarantees two characters.
-        string my = col.collider.name+"aa";
-        my = my.Substring(0,2);
+        string onek = col.collider.name+"aa";
+        onek = onek.Substring(0,2);
 
-        if (my == "ag") {
+        if (onek == "ag") {
 
-        }else if (my == "ka") {
+        }else if (onek == "ka") {
             col_stay_b = true;
-        }else if (my == "od") {
+        }else if (onek == "od") {
             col_stay_b = true;
-        }else if (my == "fi") {
+        }else if (onek == "fi") {
             OnTriggerEnter(col.collider);
         }
     }
@@ -772,14 +772,14 @@ public class PlayerController : MonoBehaviour
     void OnCollisionStay(Collision col) {
         if(!Ana.game_b)return;
 
-        string my = col.collider.name+"aa";
-        my = my.Substring(0,2);
+        string onek = col.collider.name+"aa";
+        onek = onek.Substring(0,2);
 
-        if (my == "ag") {
+        if (onek == "ag") {
 
-        }else if (my == "ka") {
+        }else if (onek == "ka") {
             col_stay_b = true;
-        }else if (my == "od") {
+        }else if (onek == "od") {
             col_stay_b = true;
         }
     }
