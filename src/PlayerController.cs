@@ -745,9 +745,6 @@ public class PlayerController : MonoBehaviour
     }
 
     private void OnTriggerEnter (Collider col) {
-        if(!Ana.game_b){
-            return;
-        }
     }
     
     void OnCollisionEnter(Collision col) {
